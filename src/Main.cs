@@ -17,7 +17,7 @@ namespace revit.integration
 		public Result Execute(ExternalCommandData revit, ref string message, Autodesk.Revit.DB.ElementSet elements)
 		{
 			System.IO.FileInfo fi = new System.IO.FileInfo(this.GetType().Assembly.Location);
-			if (!System.IO.File.Exists(fi.DirectoryName + "\\pridenix.revit.addon.dll")) {
+			if (!System.IO.File.Exists(System.IO.Path.Combine(fi.DirectoryName, "pridenix.revit.addon.dll"))) {
 				message = "A necessary software component is missing !";
 				return Result.Failed;
 			}

@@ -21,7 +21,7 @@ namespace revit.integration
 		public Result OnStartup(UIControlledApplication application)
 		{
 			System.IO.FileInfo fi = new System.IO.FileInfo(this.GetType().Assembly.Location);
-			if (!System.IO.File.Exists(fi.DirectoryName + "\\pridenix.revit.addon.dll")) return Result.Failed;
+			if (!System.IO.File.Exists(System.IO.Path.Combine(fi.DirectoryName, "pridenix.revit.addon.dll"))) return Result.Failed;
 
 			System.IO.FileInfo commandfi = new System.IO.FileInfo(this.GetType().Assembly.Location);
 
