@@ -24,8 +24,8 @@ namespace revit.integration
 
 			try
 			{
-				PickerData divdata = new PickerData();
-				int result = MainApplication.ShowPickerDialog(divdata);
+				PickerData pickerData = new PickerData();
+				int result = MainApplication.ShowPickerDialog(pickerData);
 				if (result != 0)
 				{
 					Document document = revit.Application.ActiveUIDocument.Document;
@@ -41,7 +41,7 @@ namespace revit.integration
 
 					foreach (Material material in items_material)
 					{
-						if (material.Name.CompareTo(divdata._resultColorname) == 0)
+						if (material.Name.CompareTo(pickerData._resultColorname) == 0)
 						{
 							curr = material;
 							break;
@@ -65,12 +65,12 @@ namespace revit.integration
 							}
 						}
 
-						ElementId newMaterialId = Material.Create(document, divdata._resultColorname);
+						ElementId newMaterialId = Material.Create(document, pickerData._resultColorname);
 						curr = document.GetElement(newMaterialId) as Material;
-						curr.Color = new Autodesk.Revit.DB.Color(Convert.ToByte(divdata._resultColor & 0x000000ff), Convert.ToByte((divdata._resultColor & 0x0000ff00) >>8), Convert.ToByte((divdata._resultColor & 0x00ff0000) >>16));
-						curr.SurfacePatternColor = new Autodesk.Revit.DB.Color(Convert.ToByte(divdata._resultColor & 0x000000ff), Convert.ToByte((divdata._resultColor & 0x0000ff00) >>8), Convert.ToByte((divdata._resultColor & 0x00ff0000) >>16));
+						curr.Color = new Autodesk.Revit.DB.Color(Convert.ToByte(pickerData._resultColor & 0x000000ff), Convert.ToByte((pickerData._resultColor & 0x0000ff00) >>8), Convert.ToByte((pickerData._resultColor & 0x00ff0000) >>16));
+						curr.SurfacePatternColor = new Autodesk.Revit.DB.Color(Convert.ToByte(pickerData._resultColor & 0x000000ff), Convert.ToByte((pickerData._resultColor & 0x0000ff00) >>8), Convert.ToByte((pickerData._resultColor & 0x00ff0000) >>16));
 						if(solidPattern != null) curr.SurfacePattern = solidPattern;
-						curr.CutPatternColor = new Autodesk.Revit.DB.Color(Convert.ToByte(divdata._resultColor & 0x000000ff), Convert.ToByte((divdata._resultColor & 0x0000ff00) >>8), Convert.ToByte((divdata._resultColor & 0x00ff0000) >>16));
+						curr.CutPatternColor = new Autodesk.Revit.DB.Color(Convert.ToByte(pickerData._resultColor & 0x000000ff), Convert.ToByte((pickerData._resultColor & 0x0000ff00) >>8), Convert.ToByte((pickerData._resultColor & 0x00ff0000) >>16));
 						if(solidPattern != null) curr.CutPattern = solidPattern;
 					}
 

@@ -23,8 +23,6 @@ namespace revit.integration
 			System.IO.FileInfo fi = new System.IO.FileInfo(this.GetType().Assembly.Location);
 			if (!System.IO.File.Exists(System.IO.Path.Combine(fi.DirectoryName, "pridenix.revit.addon.dll"))) return Result.Failed;
 
-			System.IO.FileInfo commandfi = new System.IO.FileInfo(this.GetType().Assembly.Location);
-
 			try
 			{
 				LocalizedStringData dataobject = new LocalizedStringData();
@@ -40,7 +38,7 @@ namespace revit.integration
 				GetLocalizedString(dataobject);
 				GetLocalizedString(dataobject2);
 
-				PushButton pushButton = ribbonPanel.AddItem(new PushButtonData(dataobject._result, dataobject2._result, commandfi.FullName, typeof(Main).FullName)) as PushButton;
+				PushButton pushButton = ribbonPanel.AddItem(new PushButtonData(dataobject._result, dataobject2._result, fi.FullName, typeof(Main).FullName)) as PushButton;
 				
 				dataobject._key = dataobject._result = "revit.ribbon.pickbuttontooltip";
 				GetLocalizedString(dataobject);
